@@ -132,7 +132,7 @@ namespace Algorithm
             Process learnProcess = new Process();
             learnProcess.StartInfo.UseShellExecute = false;
             learnProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            learnProcess.StartInfo.FileName = @"SVM-Light\svm_multiclass_learn.exe";
+            learnProcess.StartInfo.FileName = Path.Combine("SVM-Light", "svm_multiclass_learn.exe");
             learnProcess.StartInfo.Arguments = "-c 500 " + QuoteArgument(configuration.TrainFilePath) + " " + QuoteArgument(configuration.ModelFilePath);
             learnProcess.StartInfo.CreateNoWindow = true;
             learnProcess.Start();
@@ -142,7 +142,7 @@ namespace Algorithm
             Process classifyProcess = new Process();
             classifyProcess.StartInfo.UseShellExecute = false;
             classifyProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            classifyProcess.StartInfo.FileName = @"SVM-Light\svm_multiclass_classify.exe";
+            classifyProcess.StartInfo.FileName = Path.Combine("SVM-Light", "svm_multiclass_classify.exe");
             classifyProcess.StartInfo.Arguments = QuoteArgument(configuration.TestFilePath) + " " + QuoteArgument(configuration.ModelFilePath) + " " + QuoteArgument(configuration.OutputFilePath);
             classifyProcess.StartInfo.CreateNoWindow = true;
             classifyProcess.Start();

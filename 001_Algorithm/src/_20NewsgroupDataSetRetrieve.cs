@@ -6,15 +6,34 @@ namespace Algorithm
 {
     /// <summary>
     /// Layout expected: train\&lt;category&gt;\ and test\&lt;category&gt;\, with categories taken
-    /// from categories.txt. A missing category folder throws.
+    /// from categories.txt. A missing category folder throws. The readers of the collections in
+    /// the same layout derive from it.
     /// </summary>
     public class _20NewsgroupDataSetRetrieve : DataSetRetrieve
     {
+        protected virtual string Name
+        {
+            get { return "_20Newsgroup"; }
+        }
+
+        /// <summary>
+        /// Where a category folder's documents are found: directly inside it, or anywhere below.
+        /// </summary>
+        protected virtual SearchOption DocumentSearch
+        {
+            get { return SearchOption.TopDirectoryOnly; }
+        }
+
+        protected virtual string ReadContent(string filePath)
+        {
+            return FileReadHelper.ReadFileContent(filePath);
+        }
+
         public override DataSet GenerateRowDataSet(string dataPath)
         {
             DataSet dataSet = new DataSet
             {
-                DataSetName = "_20Newsgroup",
+                DataSetName = Name,
                 DataSetPath = dataPath
             };
 
@@ -56,7 +75,7 @@ namespace Algorithm
             file.Close();
         }
 
-        private static void GetDataByType(string dataPath, DataSet dataSet, DocumentType dataType)
+        private void GetDataByType(string dataPath, DataSet dataSet, DocumentType dataType)
         {
             dataPath = dataPath + (dataType == DocumentType.Train ? "train" : "test") + "\\";
 
@@ -68,11 +87,11 @@ namespace Algorithm
 
             foreach (var category in dataSet.Categories)
             {
-                fileList = Directory.GetFiles(dataPath + category.CategoryName);
+                fileList = Directory.GetFiles(dataPath + category.CategoryName, "*", DocumentSearch);
 
                 foreach (var item in fileList)
                 {
-                    content = FileReadHelper.ReadFileContent(item);
+                    content = ReadContent(item);
 
                     document = new Document
                     {

@@ -1,0 +1,16 @@
+-- The table SqlSave fills: one row per run of the experiment.
+CREATE TABLE IF NOT EXISTS Results (
+    Id INT AUTO_INCREMENT PRIMARY KEY,
+    RunAt TIMESTAMP NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    DataSetName VARCHAR(100) NOT NULL,
+    Configuration TEXT NOT NULL,
+    ReportFilePath VARCHAR(500) NOT NULL,
+    TP DOUBLE NOT NULL,
+    TN DOUBLE NOT NULL,
+    FP DOUBLE NOT NULL,
+    FN DOUBLE NOT NULL,
+    `Precision` DOUBLE NOT NULL,
+    Recall DOUBLE NOT NULL,
+    MicroF DOUBLE NOT NULL,
+    MacroF DOUBLE NOT NULL
+);
