@@ -1,0 +1,16 @@
+using Xunit;
+
+namespace Tests
+{
+    public class ParserTests
+    {
+        [Fact]
+        public void CustomParsersTurnsAPageIntoItsText()
+        {
+            string text = CustomParsers.ParseHTML.DoParsing(
+                "<!DOCTYPE html><html><body><h1>Hello</h1><p>a small page</p></body></html>");
+
+            Assert.Equal(new[] { "Hello", "a small page" }, text.Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries));
+        }
+    }
+}
