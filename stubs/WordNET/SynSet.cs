@@ -1,4 +1,5 @@
 // Part of the WordNet engine stand-in (see WordNetEngine.cs): one sense, read from a data file line.
+using System;
 using System.Collections.Generic;
 using LAIR.Collections.Generic;
 
@@ -8,8 +9,8 @@ namespace WordNET
     {
         private readonly WordNetEngine _engine;
         private readonly string _id;
-        private readonly List<KeyValuePair<WordNetEngine.SynSetRelation, KeyValuePair<WordNetEngine.POS, long>>> _pointers =
-            new List<KeyValuePair<WordNetEngine.SynSetRelation, KeyValuePair<WordNetEngine.POS, long>>>();
+        private readonly List<Tuple<WordNetEngine.SynSetRelation, WordNetEngine.POS, long>> _pointers =
+            new List<Tuple<WordNetEngine.SynSetRelation, WordNetEngine.POS, long>>();
 
         /// <summary>
         /// Parses "offset lex_filenum ss_type w_cnt word lex_id ... p_cnt [symbol offset pos
@@ -38,8 +39,7 @@ namespace WordNET
             for (int i = 0; i < pointerCount; i++, field += 4)
             {
                 WordNetEngine.SynSetRelation relation = WordNetEngine.ToRelation(fields[field], pos);
-                _pointers.Add(new KeyValuePair<WordNetEngine.SynSetRelation, KeyValuePair<WordNetEngine.POS, long>>(relation,
-                    new KeyValuePair<WordNetEngine.POS, long>(WordNetEngine.ToPOS(fields[field + 2]), long.Parse(fields[field + 1]))));
+                _pointers.Add(Tuple.Create(relation, WordNetEngine.ToPOS(fields[field + 2]), long.Parse(fields[field + 1])));
                 if (!SynSetRelations.Contains(relation))
                     SynSetRelations.Add(relation);
             }
@@ -67,9 +67,9 @@ namespace WordNET
         {
             foreach (var pointer in _pointers)
             {
-                if (pointer.Key != relation)
+                if (pointer.Item1 != relation)
                     continue;
-                SynSet synSet = _engine.GetSynSet(pointer.Value.Key, pointer.Value.Value);
+                SynSet synSet = _engine.GetSynSet(pointer.Item2, pointer.Item3);
                 if (related.Add(synSet) && recursive)
                     synSet.AddRelatedSynSets(relation, true, related);
             }
