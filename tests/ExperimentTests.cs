@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Algorithm;
@@ -37,6 +38,16 @@ namespace Tests
             double accuracy = actual.Zip(predicted, (a, p) => a == p ? 1.0 : 0.0).Average();
             Assert.Equal(accuracy, double.Parse(run.Line("Micro Avereage F")), 6);
             Assert.Equal(rows.Average(row => row[6]), double.Parse(run.Line("Macro Avereage F")), 6);
+        }
+
+        [Fact]
+        public void ACommaCultureStillWritesPointsInTheSvmFilesAndTheReport()
+        {
+            ExperimentRun run = Programs.RunExperiment(Programs.ExampleConfiguration(), "de_DE.UTF-8");
+
+            Assert.Matches(@"^\d+ \d+:\d+\.\d+ ", File.ReadAllText(Programs.FileOfRun(run.Line("TrainFilePath"))));
+            Assert.All(run.CategoryRows, row => Assert.Equal(7, row.Length));
+            Assert.InRange(double.Parse(run.Line("Micro Avereage F"), CultureInfo.InvariantCulture), 0, 1);
         }
 
         [Theory]

@@ -12,5 +12,12 @@ namespace Tests
 
             Assert.Equal(new[] { "Hello", "a small page" }, text.Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries));
         }
+
+        [Fact]
+        public void BothParsersKeepThePageWhenNoTagFollowsItsDeclaration()
+        {
+            Assert.Equal("Hello", CustomParsers.ParseHTML.DoParsing("<!DOCTYPE html>Hello").Trim());
+            Assert.Equal("Hello", Common.ParseHTML.DoParsing("<!DOCTYPE html>Hello").Trim());
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace Algorithm
 {
@@ -63,7 +64,7 @@ namespace Algorithm
                 List<string> values = new List<string>();
                 foreach (double[] value in valuePairs)
                 {
-                    values.Add(value[0] + ":" + value[1]);
+                    values.Add(string.Format(CultureInfo.InvariantCulture, "{0}:{1}", value[0], value[1]));
                 }
 
                 writer.WriteLine(
@@ -107,7 +108,7 @@ namespace Algorithm
                 List<string> values = new List<string>();
                 foreach (double[] value in valuePairs)
                 {
-                    values.Add(value[0] + ":" + value[1]);
+                    values.Add(string.Format(CultureInfo.InvariantCulture, "{0}:{1}", value[0], value[1]));
                 }
 
                 writer.WriteLine(
@@ -137,6 +138,7 @@ namespace Algorithm
             learnProcess.StartInfo.CreateNoWindow = true;
             learnProcess.Start();
             learnProcess.WaitForExit();
+            learnProcess.Dispose();
 
 
             Process classifyProcess = new Process();
@@ -147,6 +149,7 @@ namespace Algorithm
             classifyProcess.StartInfo.CreateNoWindow = true;
             classifyProcess.Start();
             classifyProcess.WaitForExit();
+            classifyProcess.Dispose();
         }
 
         /// <summary>
@@ -165,14 +168,13 @@ namespace Algorithm
         /// </summary>
         private static void GetResults(DataSet dataSet, AlgorithmConfiguration configuration)
         {
-            StreamReader reader = new StreamReader(configuration.OutputFilePath);
-
-            foreach (var item in dataSet.TestDocuments)
+            using (StreamReader reader = new StreamReader(configuration.OutputFilePath))
             {
-                item.ClassifierCategory = dataSet.GetCategory(int.Parse(reader.ReadLine().Split(' ')[0]) - 1);
+                foreach (var item in dataSet.TestDocuments)
+                {
+                    item.ClassifierCategory = dataSet.GetCategory(int.Parse(reader.ReadLine().Split(' ')[0]) - 1);
+                }
             }
-
-            reader.Close();
         }
     }
 }

@@ -74,21 +74,23 @@ namespace Algorithm
             foreach (string fileName in fileNames)
             {
                 Dictionary<string, double> hypernym = new Dictionary<string, double>();
-                StreamReader reader = new StreamReader(fileName);
-                while (!reader.EndOfStream)
+                using (StreamReader reader = new StreamReader(fileName))
                 {
-                    string line = reader.ReadLine().Trim();
-                    if (!string.IsNullOrEmpty(line))
+                    while (!reader.EndOfStream)
                     {
-                        // LastIndexOf lets the key itself contain '$'; a non-empty line without
-                        // '$' gives -1 and Substring throws.
-                        int indexOf = line.LastIndexOf("$");
-                        int length = line.Length;
+                        string line = reader.ReadLine().Trim();
+                        if (!string.IsNullOrEmpty(line))
+                        {
+                            // LastIndexOf lets the key itself contain '$'; a non-empty line without
+                            // '$' gives -1 and Substring throws.
+                            int indexOf = line.LastIndexOf("$");
+                            int length = line.Length;
 
-                        string hypernymPart = line.Substring(0, indexOf);
-                        // On a duplicate key within one file the first score wins.
-                        if (!hypernym.ContainsKey(hypernymPart))
-                            hypernym.Add(hypernymPart, double.Parse(line.Substring(indexOf + 1, length - indexOf - 1)));
+                            string hypernymPart = line.Substring(0, indexOf);
+                            // On a duplicate key within one file the first score wins.
+                            if (!hypernym.ContainsKey(hypernymPart))
+                                hypernym.Add(hypernymPart, double.Parse(line.Substring(indexOf + 1, length - indexOf - 1)));
+                        }
                     }
                 }
                 hypernyms.Add(Path.GetFileName(fileName), hypernym);

@@ -27,8 +27,8 @@ namespace Common
             while (true)
             {
                 // Only a '!' at index 1, as in "<!", counts as a skipped tag; the loop stops at
-                // the first other tag.
-                if (html.IndexOf("!", startTagIndex) == 1)
+                // the first other tag, or keeps the whole page when no tag follows.
+                if (html.IndexOf("!", startTagIndex) == 1 && html.IndexOf("<", 1) != -1)
                     startTagIndex = html.IndexOf("<", 1);
                 else break;
             }

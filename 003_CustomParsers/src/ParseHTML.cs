@@ -21,8 +21,8 @@ namespace CustomParsers
             }
             i = 0;
             // A "!" at index 1 means the page opens with "<!", a declaration; i moves to the next
-            // "<" so the cut below drops it.
-            while( true && html.IndexOf("!", i) == 1 ){
+            // "<" so the cut below drops it. With no "<" after it the page is parsed whole.
+            while( true && html.IndexOf("!", i) == 1 && html.IndexOf("<", 1) != -1 ){
                 i = html.IndexOf("<", 1);
             }
             if(i != 0)
