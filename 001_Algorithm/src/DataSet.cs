@@ -159,8 +159,8 @@ namespace Algorithm
                 {
                     TermText = termText,
                     Index = Terms.Count,
-                    ExistInTestSet = document.DocumentType == DocumentType.Test ? true : false,
-                    ExistInTrainSet = document.DocumentType == DocumentType.Train ? true : false
+                    ExistInTestSet = document.DocumentType == DocumentType.Test,
+                    ExistInTrainSet = document.DocumentType == DocumentType.Train
                 };
 
                 dataSetTerm.Documents.Add(document);
@@ -267,8 +267,7 @@ namespace Algorithm
 
             foreach (var item in doubleList)
             {
-                var d = (double)item;
-                sumOfSquaresOfDifferences += d * d;
+                sumOfSquaresOfDifferences += item * item;
             }
 
             variance = sumOfSquaresOfDifferences / doubleList.Count;

@@ -184,8 +184,7 @@ namespace Algorithm
                     // senses missing from the entry keep their current score.
                     if (DisambiguationEngine.Instance.Scores[configuration.DisambiguationCriteria][document.DocumentName].ContainsKey(semanticSetString))
                     {
-                        double score = DisambiguationEngine.Instance.Scores[configuration.DisambiguationCriteria][document.DocumentName][semanticSetString];
-                        semanticSet.Score = score;
+                        semanticSet.Score = DisambiguationEngine.Instance.Scores[configuration.DisambiguationCriteria][document.DocumentName][semanticSetString];
                     }
                 }
             }

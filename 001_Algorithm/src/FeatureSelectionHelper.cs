@@ -98,11 +98,8 @@ namespace Algorithm
         /// </summary>
         private static void ApplyGlobalPolicy(DataSet dataSet, AlgorithmConfiguration configuration)
         {
-            DataSetTerm dataSetTerm;
-
-            foreach (var item in dataSet.Terms.Values)
+            foreach (var dataSetTerm in dataSet.Terms.Values)
             {
-                dataSetTerm = (DataSetTerm)item;
                 dataSetTerm.Score = GetMaxCategoryScore(dataSetTerm.TermText, dataSet);
             }
 
@@ -123,9 +120,8 @@ namespace Algorithm
 
             // Relies on the dictionary keeping insertion order after the sort. Dictionary does not
             // guarantee this, though it holds when entries are only added after Clear.
-            foreach (var item in dataSet.Terms.Values)
+            foreach (var dataSetTerm in dataSet.Terms.Values)
             {
-                dataSetTerm = (DataSetTerm)item;
                 if (counter < n)
                 {
                     dataSetTerm.IsSelected = true;
@@ -171,10 +167,8 @@ namespace Algorithm
         {
             List<DataSetTerm> sortedList = new List<DataSetTerm>();
 
-            DataSetTerm dataSetTerm;
-            foreach (var item in dataSet.Terms.Values)
+            foreach (var dataSetTerm in dataSet.Terms.Values)
             {
-                dataSetTerm = (DataSetTerm)item;
                 sortedList.Add(dataSetTerm);
             }
 
@@ -182,9 +176,8 @@ namespace Algorithm
 
             dataSet.Terms.Clear();
 
-            foreach (var item in sortedList)
+            foreach (var dataSetTerm in sortedList)
             {
-                dataSetTerm = (DataSetTerm)item;
                 dataSet.Terms.Add(dataSetTerm.TermText, dataSetTerm);
             }
         }
@@ -209,10 +202,8 @@ namespace Algorithm
 
                 int counter = 0;
 
-                foreach (var item in category.Terms.Values)
+                foreach (var categoryTerm in category.Terms.Values)
                 {
-                    var categoryTerm = item;
-
                     if (counter < n)
                     {
                         categoryTerm.IsSelected = true;
@@ -239,10 +230,8 @@ namespace Algorithm
             {
                 List<CategoryTerm> sortedList = new List<CategoryTerm>();
 
-                CategoryTerm categoryTerm;
-                foreach (var item in category.Terms.Values)
+                foreach (var categoryTerm in category.Terms.Values)
                 {
-                    categoryTerm = (CategoryTerm)item;
                     sortedList.Add(categoryTerm);
                 }
 
@@ -250,9 +239,8 @@ namespace Algorithm
 
                 category.Terms.Clear();
 
-                foreach (var item in sortedList)
+                foreach (var categoryTerm in sortedList)
                 {
-                    categoryTerm = (CategoryTerm)item;
                     category.Terms.Add(categoryTerm.TermText, categoryTerm);
                 }
             }
@@ -297,19 +285,16 @@ namespace Algorithm
         /// </summary>
         private static void SortScoresForEachDocument(DataSet dataSet)
         {
-            DocumentTerm documentTerm;
             foreach (var document in dataSet.TrainDocuments)
             {
-                foreach (var term in document.Terms.Values)
+                foreach (var documentTerm in document.Terms.Values)
                 {
-                    documentTerm = (DocumentTerm)term;
                     documentTerm.Score = document.ActualCategory.Terms[documentTerm.TermText].Score;
                 }
 
                 List<DocumentTerm> sortedList = new List<DocumentTerm>();
-                foreach (var item in document.Terms.Values)
+                foreach (var documentTerm in document.Terms.Values)
                 {
-                    documentTerm = (DocumentTerm)item;
                     sortedList.Add(documentTerm);
                 }
 
@@ -317,9 +302,8 @@ namespace Algorithm
 
                 document.Terms.Clear();
 
-                foreach (var item in sortedList)
+                foreach (var documentTerm in sortedList)
                 {
-                    documentTerm = (DocumentTerm)item;
                     document.Terms.Add(documentTerm.TermText, documentTerm);
                 }
             }

@@ -81,8 +81,6 @@ namespace Algorithm
 
             string[] fileList;
 
-            string content;
-
             Document document;
 
             foreach (var category in dataSet.Categories)
@@ -91,14 +89,12 @@ namespace Algorithm
 
                 foreach (var item in fileList)
                 {
-                    content = ReadContent(item);
-
                     document = new Document
                     {
                         DocumentName = Path.GetFileName(item),
                         DocumentPath = item,
                         DocumentType = dataType,
-                        DocumentContent = content,
+                        DocumentContent = ReadContent(item),
                         ActualCategory = category
                     };
 
