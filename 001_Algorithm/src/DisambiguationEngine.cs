@@ -65,7 +65,7 @@ namespace Algorithm
         private Dictionary<string, Dictionary<string, double>> ReadContent(
             AlgorithmConfiguration configuration, DisambiguationCriteria disambiguationCriteria)
         {
-            Dictionary<string, Dictionary<string, double>> hypernyms =
+            Dictionary<string, Dictionary<string, double>> scoresByFile =
                 new Dictionary<string, Dictionary<string, double>>();
 
             string[] fileNames = Directory.GetFiles(
@@ -73,7 +73,7 @@ namespace Algorithm
 
             foreach (string fileName in fileNames)
             {
-                Dictionary<string, double> hypernym = new Dictionary<string, double>();
+                Dictionary<string, double> scores = new Dictionary<string, double>();
                 using (StreamReader reader = new StreamReader(fileName))
                 {
                     while (!reader.EndOfStream)
@@ -84,19 +84,18 @@ namespace Algorithm
                             // LastIndexOf lets the key itself contain '$'; a non-empty line without
                             // '$' gives -1 and Substring throws.
                             int indexOf = line.LastIndexOf("$");
-                            int length = line.Length;
 
-                            string hypernymPart = line.Substring(0, indexOf);
+                            string key = line.Substring(0, indexOf);
                             // On a duplicate key within one file the first score wins.
-                            if (!hypernym.ContainsKey(hypernymPart))
-                                hypernym.Add(hypernymPart, double.Parse(line.Substring(indexOf + 1, length - indexOf - 1)));
+                            if (!scores.ContainsKey(key))
+                                scores.Add(key, double.Parse(line.Substring(indexOf + 1)));
                         }
                     }
                 }
-                hypernyms.Add(Path.GetFileName(fileName), hypernym);
+                scoresByFile.Add(Path.GetFileName(fileName), scores);
             }
 
-            return hypernyms;
+            return scoresByFile;
         }
     }
 }

@@ -56,12 +56,12 @@ namespace Algorithm
         /// </summary>
         public List<string> StemWords(List<string> words)
         {
-            List<string> retwords = new List<string>();
-            foreach(string tempstr in words)
+            List<string> stems = new List<string>();
+            foreach(string word in words)
             {
-                retwords.Add(StemWord(tempstr));
+                stems.Add(StemWord(word));
             }
-            return retwords;
+            return stems;
         }
     }
 }
