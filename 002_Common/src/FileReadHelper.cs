@@ -60,8 +60,8 @@ namespace Common
         {
             // Adds a backslash only when missing, so "C:\data" becomes "C:\data\" and a path
             // already ending in one is unchanged.
-            if (!path.EndsWith("" + "\\"))
-                path += "" + "\\";
+            if (!path.EndsWith("\\"))
+                path += "\\";
             return path;
         }
     }

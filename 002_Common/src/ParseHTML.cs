@@ -6,7 +6,7 @@ namespace Common
 {
     public class ParseHTML
     {
-        public static int count = 0, count2 = 0;
+        public static int noTagCount = 0, parseCount = 0;
 
         /// <summary>
         /// Drops any text before the first '&lt;', then skips leading tags whose second character
@@ -14,14 +14,14 @@ namespace Common
         /// </summary>
         public static string DoParsing(string html)
         {
-            count2++;
+            parseCount++;
             var startTagIndex = html.IndexOf("<");
             if (startTagIndex != -1)
                 html = html.Substring(startTagIndex);
-            // Counts inputs that hold no '<' at all; count2 counts every call.
+            // Counts inputs that hold no '<' at all; parseCount counts every call.
             if (startTagIndex == -1)
             {
-                count++;
+                noTagCount++;
             }
             startTagIndex = 0;
             while (true)

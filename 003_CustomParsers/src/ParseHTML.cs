@@ -5,24 +5,24 @@ namespace CustomParsers
 {
     public class ParseHTML
     {
-        public static int count = 0;
-        public static int count2 = 0;
+        public static int noTagCount = 0;
+        public static int parseCount = 0;
 
         public static string DoParsing(string html)
         {
-            count2 ++;
+            parseCount ++;
             // strip the BOM `<!-- BAD -->` or otherwise might raise error.
             int i = html.IndexOf("<");
             if(i != -1)
               html = html.Substring(i);
             // A page with no tag is counted here and parsed whole.
             if(i == -1){
-                count ++;
+                noTagCount ++;
             }
             i = 0;
             // A "!" at index 1 means the page opens with "<!", a declaration; i moves to the next
             // "<" so the cut below drops it. With no "<" after it the page is parsed whole.
-            while( true && html.IndexOf("!", i) == 1 && html.IndexOf("<", 1) != -1 ){
+            while( html.IndexOf("!", i) == 1 && html.IndexOf("<", 1) != -1 ){
                 i = html.IndexOf("<", 1);
             }
             if(i != 0)
