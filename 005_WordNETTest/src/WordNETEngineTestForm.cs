@@ -233,46 +233,46 @@ namespace WordNETTest
 
             // Only noun senses are fetched, so words that exist only as verbs, adjectives or
             // adverbs fill no list.
-            var getSynSets = _engine.GetSynSets(tb_text.Text, WordNetEngine.POS.Noun);
+            var synSets = _engine.GetSynSets(tb_text.Text, WordNetEngine.POS.Noun);
             
-            foreach(var synset in getSynSets)
+            foreach(var synset in synSets)
             {
                 // Words from every noun sense are appended without a duplicate check, so a word
                 // shared by two senses is listed twice.
                 lb_synonym.Items.AddRange(synset.Words.ToArray());
             }
 
-            foreach (var synset in getSynSets)
+            foreach (var synset in synSets)
             {
-                foreach (WordNetEngine.SynSetRelation d in synset.SynSetRelations)
+                foreach (WordNetEngine.SynSetRelation relation in synset.SynSetRelations)
                 {
-                    Set<SynSet> o = synset.GetRelatedSynSets(d, false);
-                    foreach (SynSet ss2 in o)
+                    Set<SynSet> relatedSynSets = synset.GetRelatedSynSets(relation, false);
+                    foreach (SynSet relatedSynSet in relatedSynSets)
                     {
-                        switch (d)
+                        switch (relation)
                         {
                             case WordNetEngine.SynSetRelation.Hypernym:
-                                lb_hypernym.Items.AddRange(ss2.Words.ToArray());
+                                lb_hypernym.Items.AddRange(relatedSynSet.Words.ToArray());
                                 break;
                             case WordNetEngine.SynSetRelation.Hyponym:
-                                lb_hyponym.Items.AddRange(ss2.Words.ToArray());
+                                lb_hyponym.Items.AddRange(relatedSynSet.Words.ToArray());
                                 break;
                             // The three meronym kinds share one list, and nothing records which
                             // kind each word came from.
                             case WordNetEngine.SynSetRelation.MemberMeronym:
                             case WordNetEngine.SynSetRelation.PartMeronym:
                             case WordNetEngine.SynSetRelation.SubstanceMeronym:
-                                lb_merenym.Items.AddRange(ss2.Words.ToArray());
+                                lb_merenym.Items.AddRange(relatedSynSet.Words.ToArray());
                                 break;
                             // Every relation not handled above lands here, including instance
                             // hypernyms and hyponyms, all holonyms and antonyms.
                             default:
-                                foreach(string word in ss2.Words)
+                                foreach(string word in relatedSynSet.Words)
                                 {
                                     // Each word gets its own line prefixed with the relation name.
                                     // A relation that GetAttributeValue does not list gives an
                                     // empty name, so the line starts with " : ".
-                                    lb_others.Items.Add(GetAttributeValue(d) + " : " + word);
+                                    lb_others.Items.Add(GetAttributeValue(relation) + " : " + word);
                                 }
                                 break;
                         }
